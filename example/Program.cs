@@ -1,0 +1,14 @@
+using System;
+using EvreTro.ConnectDataBase;
+
+// dotnet run --project example -- "SQL"         runs the statement
+// dotnet run --project example -- "SQL" COLUMN  prints that column of the last row
+if (args.Length == 2)
+{
+    Console.WriteLine(MySqlClass.get_data(args[0], args[1]));
+}
+else
+{
+    MySqlClass.get_excute(args[0]);
+}
+MySqlClass.mysql_close();
