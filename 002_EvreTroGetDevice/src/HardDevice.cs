@@ -5,30 +5,45 @@ using System.Management;
 namespace EvreTro.GetDevice
 {
     /// <summary>
-    /// Every lookup always returns null, so callers must treat a missing machine identifier as a
-    /// normal result.
+    /// Reads this machine's identifiers through WMI; a lookup that finds nothing returns null, so
+    /// callers must treat a missing machine identifier as a normal result.
     /// </summary>
     public class HardDevice
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMAC()
         {
+            foreach (ManagementObject mo in new ManagementClass("Win32_NetworkAdapterConfiguration").GetInstances())
+            {
+                if ((bool)mo["IPEnabled"])
+                {
+                    return (string)mo["MACAddress"];
+                }
+            }
             return null;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String getCpu()
         {
+            foreach (ManagementObject mo in new ManagementClass("Win32_Processor").GetInstances())
+            {
+                return (string)mo["ProcessorId"];
+            }
             return null;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetHardDiskID()
         {
+            foreach (ManagementObject mo in new ManagementClass("Win32_DiskDrive").GetInstances())
+            {
+                return ((string)mo["SerialNumber"])?.Trim();
+            }
             return null;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMNum()
         {
-            return null;
+            return getCpu() + GetHardDiskID();
         }
     }
 }
