@@ -186,12 +186,19 @@ namespace EvreTro.ConnectDataBase
             MySqlDataReader MyReader = Mysql_Command.ExecuteReader();
             string str_data = "";
             // Each row overwrites str_data, so only the named column of the last row is returned;
-            // with no rows the result stays "".
-            while (MyReader.Read())
+            // with no rows the result stays "". The reader is closed even when a read throws, so the
+            // shared connection stays usable.
+            try
             {
-                str_data = MyReader.GetString(strsub);
+                while (MyReader.Read())
+                {
+                    str_data = MyReader.GetString(strsub);
+                }
             }
-            MyReader.Close();
+            finally
+            {
+                MyReader.Close();
+            }
             return str_data;
         }
 
@@ -216,12 +223,19 @@ namespace EvreTro.ConnectDataBase
             MySqlDataReader MyReader = Mysql_Command.ExecuteReader();
             string str_data = "";
             // Each row overwrites str_data, so only the named column of the last row is returned;
-            // with no rows the result stays "".
-            while (MyReader.Read())
+            // with no rows the result stays "". The reader is closed even when a read throws, so the
+            // shared connection stays usable.
+            try
             {
-                str_data = MyReader.GetString(strsub);
+                while (MyReader.Read())
+                {
+                    str_data = MyReader.GetString(strsub);
+                }
             }
-            MyReader.Close();
+            finally
+            {
+                MyReader.Close();
+            }
             return str_data;
         }
 

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlTypes;
 using EvreTro.ConnectDataBase;
 using Xunit;
 
@@ -43,6 +44,17 @@ namespace EvreTro.Tests
         public void QueryWithNoRowsGivesEmpty()
         {
             Assert.Equal("", MySqlClass.get_data("SELECT name FROM t_test", "name"));
+        }
+
+        [Fact]
+        public void FailedColumnReadLeavesConnectionUsable()
+        {
+            MySqlClass.get_excute("INSERT INTO t_test VALUES (1, NULL)");
+
+            Assert.Throws<SqlNullValueException>(() => MySqlClass.get_data("SELECT name FROM t_test", "name"));
+            Assert.Equal("1", MySqlClass.getDataNoMsg("SELECT id FROM t_test", "id"));
+            Assert.Throws<SqlNullValueException>(() => MySqlClass.getDataNoMsg("SELECT name FROM t_test", "name"));
+            Assert.Equal("1", MySqlClass.get_data("SELECT id FROM t_test", "id"));
         }
 
         [Fact]
