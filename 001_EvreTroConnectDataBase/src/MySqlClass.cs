@@ -257,12 +257,12 @@ namespace EvreTro.ConnectDataBase
 
             try
             {
-                // Any failure of the statement is swallowed, so the caller gets no sign of whether
-                // it ran.
                 Mysql_Command.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
+                // A failure of the statement is thrown on, so the caller knows it did not run.
+                throw;
             }
             finally
             {

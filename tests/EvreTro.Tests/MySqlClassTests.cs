@@ -58,9 +58,9 @@ namespace EvreTro.Tests
         }
 
         [Fact]
-        public void FaultyStatementThrowsNothing()
+        public void FaultyStatementThrows()
         {
-            MySqlClass.get_excute("INSERT INTO no_such_table VALUES (1)");
+            Assert.Throws<MySql.Data.MySqlClient.MySqlException>(() => MySqlClass.get_excute("INSERT INTO no_such_table VALUES (1)"));
         }
     }
 }
