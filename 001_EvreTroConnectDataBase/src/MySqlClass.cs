@@ -71,6 +71,8 @@ namespace EvreTro.ConnectDataBase
                 }
                 catch (Exception ex)
                 {
+                    // Unlike MysqlOpenNoMsg, this shows why the open failed.
+                    Console.Error.WriteLine(ex.Message);
                     // Clearing the shared field is what lets callers detect the failure by
                     // checking MySql for null.
                     MySql = null;
