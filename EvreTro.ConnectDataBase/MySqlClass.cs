@@ -161,7 +161,7 @@ namespace EvreTro.ConnectDataBase
                     MySql.Close();
                 }
             }
-            catch (Exception ex)
+            catch
             {
                 return;
             }
@@ -257,18 +257,7 @@ namespace EvreTro.ConnectDataBase
 
             MySqlCommand Mysql_Command = new MySqlCommand(Command_Str, MySql);
 
-            try
-            {
-                Mysql_Command.ExecuteNonQuery();
-            }
-            catch (Exception ex)
-            {
-                // A failure of the statement is thrown on, so the caller knows it did not run.
-                throw;
-            }
-            finally
-            {
-            }
+            Mysql_Command.ExecuteNonQuery();
         }
     }
 }
