@@ -182,9 +182,7 @@ namespace EvreTro.ConnectDataBase
                 return "";
             }
 
-            string Command_Str = strsql;
-
-            MySqlCommand Mysql_Command = new MySqlCommand(Command_Str, MySql);
+            MySqlCommand Mysql_Command = new MySqlCommand(strsql, MySql);
             MySqlDataReader MyReader = Mysql_Command.ExecuteReader();
             string str_data = "";
             // Each row overwrites str_data, so only the named column of the last row is returned;
@@ -219,9 +217,7 @@ namespace EvreTro.ConnectDataBase
                 return "";
             }
 
-            string Command_Str = strsql;
-
-            MySqlCommand Mysql_Command = new MySqlCommand(Command_Str, MySql);
+            MySqlCommand Mysql_Command = new MySqlCommand(strsql, MySql);
             MySqlDataReader MyReader = Mysql_Command.ExecuteReader();
             string str_data = "";
             // Each row overwrites str_data, so only the named column of the last row is returned;
@@ -253,9 +249,8 @@ namespace EvreTro.ConnectDataBase
             {
                 return;
             }
-            string Command_Str = strsql;
 
-            MySqlCommand Mysql_Command = new MySqlCommand(Command_Str, MySql);
+            MySqlCommand Mysql_Command = new MySqlCommand(strsql, MySql);
 
             Mysql_Command.ExecuteNonQuery();
         }
