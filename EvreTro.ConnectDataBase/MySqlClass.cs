@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Text;
 using MySql.Data.MySqlClient;
 using System.Data;
-using System.Runtime.CompilerServices;
 
 namespace EvreTro.ConnectDataBase
 {
@@ -25,7 +24,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 连接mysql数据库
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static MySqlConnection MysqlOpenMsg()
         {
             //如果已经连接上，就不运行
@@ -86,7 +84,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 连接mysql数据库
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static MySqlConnection MysqlOpenNoMsg()
         {
             //如果已经连接上，就不运行
@@ -145,7 +142,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 关闭mysql数据库
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void mysql_close()
         {
             try
@@ -170,7 +166,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 获取数据
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string get_data(string strsql, string strsub)
         {
             //先判断是否连接上
@@ -205,7 +200,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 不弹窗获取数据
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string getDataNoMsg(string strsql, string strsub)
         {
             //先判断是否连接上
@@ -240,7 +234,6 @@ namespace EvreTro.ConnectDataBase
         /// <summary>
         /// 执行sql语句
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void get_excute(string strsql)
         {
             //先判断是否连接上

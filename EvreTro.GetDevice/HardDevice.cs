@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Management;
 
 namespace EvreTro.GetDevice
@@ -10,7 +9,6 @@ namespace EvreTro.GetDevice
     /// </summary>
     public class HardDevice
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMAC()
         {
             foreach (ManagementObject mo in new ManagementClass("Win32_NetworkAdapterConfiguration").GetInstances())
@@ -22,7 +20,6 @@ namespace EvreTro.GetDevice
             }
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static String getCpu()
         {
             foreach (ManagementObject mo in new ManagementClass("Win32_Processor").GetInstances())
@@ -31,7 +28,6 @@ namespace EvreTro.GetDevice
             }
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetHardDiskID()
         {
             foreach (ManagementObject mo in new ManagementClass("Win32_DiskDrive").GetInstances())
@@ -40,7 +36,6 @@ namespace EvreTro.GetDevice
             }
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMNum()
         {
             return getCpu() + GetHardDiskID();
